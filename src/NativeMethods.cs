@@ -19,6 +19,15 @@ namespace WallpaperChanger
         public const int WH_MSGFILTER = -1;
         public const int WH_GETMESSAGE = 3;
         public const int WH_CALLWNDPROC = 4;
+        internal const uint MOD_ALT = 1;
+        internal const uint MOD_CONTROL = 2;
+        internal const uint MOD_SHIFT = 4;
+        internal const uint MOD_WIN = 8;
+        internal const int WM_HOTKEY = 0x0312;
+        internal const int WM_QUERYENDSESSION = 0x0011;
+        internal const int WM_ENDSESSION = 0x0016;
+        internal const int SW_HIDE = 0;
+        internal const int SW_SHOW = 5;
 
         [DllImportAttribute("user32.dll", EntryPoint = "SystemParametersInfo", CharSet = CharSet.Auto)]
         internal static extern int SystemParametersInfo(

@@ -39,6 +39,9 @@ namespace WallpaperChanger
 
         private bool _isTrackingChangedGUI = true;
 
+        // the MOD_ values of the items of comboBoxControlHotKey
+        private static readonly uint[] _hotKeyModifiers = { NativeMethods.MOD_ALT, NativeMethods.MOD_CONTROL, NativeMethods.MOD_SHIFT, NativeMethods.MOD_WIN };
+
         #endregion
 
         #region Initialisation, Registering HotKeys, Properties loaded on Init
@@ -132,7 +135,7 @@ namespace WallpaperChanger
         {
             if (comboBoxControlHotKey.SelectedIndex != -1 && comboBoxHotKey.SelectedIndex != -1)
             {
-                _settings.Fields.HotKeyModifier = (uint)comboBoxControlHotKey.SelectedIndex + 1;
+                _settings.Fields.HotKeyModifier = _hotKeyModifiers[comboBoxControlHotKey.SelectedIndex];
                 _settings.Fields.HotKey = (uint)comboBoxHotKey.SelectedIndex + 1;
                 RegisterHotKey(true);
             }
@@ -208,7 +211,7 @@ namespace WallpaperChanger
                 checkBoxStartWithWindows.Checked = _settings.Fields.EnableStartWithWindows;
                 checkBoxEnableHotkeys.Checked = _settings.Fields.EnableHotkeys;
 
-                comboBoxControlHotKey.SelectedIndex = (int)_settings.Fields.HotKeyModifier - 1;
+                comboBoxControlHotKey.SelectedIndex = Array.IndexOf(_hotKeyModifiers, _settings.Fields.HotKeyModifier);
                 comboBoxHotKey.SelectedIndex = (int)_settings.Fields.HotKey - 1;
 
                 if (_settings.Fields.EnableHotkeys)
@@ -450,7 +453,7 @@ namespace WallpaperChanger
         {
             if (comboBoxControlHotKey.SelectedIndex != -1)
             {
-                _settings.Fields.HotKeyModifier = (uint)comboBoxControlHotKey.SelectedIndex + 1;
+                _settings.Fields.HotKeyModifier = _hotKeyModifiers[comboBoxControlHotKey.SelectedIndex];
             }
 
             if (comboBoxHotKey.SelectedIndex != -1)
