@@ -82,7 +82,7 @@ namespace WallpaperChanger.Tests
 
         public object Call(string method, params object[] args)
         {
-            return typeof(FormMain).GetMethod(method, Any, null, args.Select(a => a.GetType()).ToArray(), null).Invoke(Form, args);
+            return typeof(FormMain).GetMethods(Any).Single(m => m.Name == method && m.GetParameters().Length == args.Length).Invoke(Form, args);
         }
 
         public Themes Themes
@@ -215,6 +215,12 @@ namespace WallpaperChanger.Tests
                 bitmap.Save(path, path.EndsWith(".bmp") ? System.Drawing.Imaging.ImageFormat.Bmp : System.Drawing.Imaging.ImageFormat.Png);
             }
             return path;
+        }
+
+        /// <summary>Whether the pixel has the colour, give or take the rounding of scaling.</summary>
+        public static bool Near(Color expected, Color actual)
+        {
+            return Math.Abs(expected.R - actual.R) <= 2 && Math.Abs(expected.G - actual.G) <= 2 && Math.Abs(expected.B - actual.B) <= 2;
         }
 
         /// <summary>The wallpaper the desktop shows now, as a bitmap.</summary>
