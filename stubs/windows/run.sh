@@ -33,7 +33,9 @@ export PATH="$here:$PATH"
 export LD_LIBRARY_PATH="$WINSTUB_STATE/lib${LD_LIBRARY_PATH:+:$LD_LIBRARY_PATH}"
 export WINSTUB_PRELOAD="$WINSTUB_STATE/lib/libuser32.so"
 
-exec xvfb-run -a -s "-screen 0 1280x1024x24" bash -c '
+# the work area is told as a window manager does (EWMH); without RandR's Xinerama Mono reads it
+exec xvfb-run -a -s "-noreset -extension RANDR -screen 0 1280x1024x24" bash -c '
+    xprop -root -f _NET_CURRENT_DESKTOP 32c -set _NET_CURRENT_DESKTOP 0
     xprop -root -f _NET_WORKAREA 32c -set _NET_WORKAREA "0, 0, 1280, 984"
     export LD_PRELOAD="$WINSTUB_PRELOAD${LD_PRELOAD:+ $LD_PRELOAD}"
     exec "$@"' run.sh "$@"
