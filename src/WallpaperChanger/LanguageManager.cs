@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using System.Xml.Linq;
 
@@ -54,7 +55,9 @@ namespace WallpaperChanger
         /// </summary>
         public static void Localize(Form form, ComponentCollection components)
         {
-            foreach (IComponent component in components)
+            // Mono leaves the menus made with a container out of it; the form's fields hold them too
+            IEnumerable<object> fields = form.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic).Select(field => field.GetValue(form));
+            foreach (IComponent component in components.Cast<object>().Concat(fields).OfType<IComponent>().Distinct())
             {
                 if (component is ToolStrip)
                     LocalizeItems(((ToolStrip)component).Items);

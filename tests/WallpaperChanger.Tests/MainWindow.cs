@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
@@ -44,8 +45,23 @@ namespace WallpaperChanger.Tests
             Pump();
         }
 
+        // one UI thread for all tests, as the program has: Mono posts to the UI thread through the first one
+        private static readonly BlockingCollection<Action> _bodies = new BlockingCollection<Action>();
+
+        static MainWindow()
+        {
+            Thread thread = new Thread(() =>
+            {
+                foreach (Action body in _bodies.GetConsumingEnumerable())
+                    body();
+            });
+            thread.IsBackground = true;
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+        }
+
         /// <summary>
-        /// Runs the test body on an STA thread, in a program folder with the language files and no saved settings or themes.
+        /// Runs the test body on the UI thread, in a program folder with the language files and no saved settings or themes.
         /// </summary>
         public static void Run(Action body)
         {
@@ -57,20 +73,22 @@ namespace WallpaperChanger.Tests
                 File.Delete(Path.Combine(ProgramFolder, name));
 
             Exception error = null;
-            Thread thread = new Thread(() =>
+            using (ManualResetEvent done = new ManualResetEvent(false))
             {
-                try
+                _bodies.Add(() =>
                 {
-                    body();
-                }
-                catch (Exception ex)
-                {
-                    error = ex;
-                }
-            });
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            thread.Join();
+                    try
+                    {
+                        body();
+                    }
+                    catch (Exception ex)
+                    {
+                        error = ex;
+                    }
+                    done.Set();
+                });
+                done.WaitOne();
+            }
             if (error != null)
                 throw new Exception("test body failed", error);
         }
