@@ -84,6 +84,12 @@ namespace WallpaperChanger
                 control.Text = text;
             if (control is ToolStrip)
                 LocalizeItems(((ToolStrip)control).Items);
+            if (control is ComboBox && TryGetText(control.Name + ".Items", out text))
+            {
+                string[] items = text.Split('|');
+                for (int i = 0; i < items.Length; i++)
+                    ((ComboBox)control).Items[i] = items[i];
+            }
             foreach (Control child in control.Controls)
                 LocalizeControl(child);
         }

@@ -31,6 +31,8 @@ namespace WallpaperChanger.Tests
                     Assert.Equal("Тема", window.Get<GroupBox>("grpTheme").Text);
                     Assert.Equal("Файл", window.Get<ToolStripMenuItem>("toolStripMenuItem_File").Text);
                     Assert.Equal("Выход", window.Get<ToolStripMenuItem>("cmTray_Exit").Text);
+                    Assert.Equal("Заполнить (с обрезкой и сохранением пропорций)", window.Get<ComboBox>("comboBoxWallStyle").Text);
+                    Assert.Equal(WallpaperStyle.Fill, window.CurrentTheme.BaseWallpaperStyle);
                     Assert.Equal("Предупреждение", LanguageManager.GetString("MBox_Warning"));
                     window.Click("toolStripMenuItem_FileDeleteTheme");
                     Assert.Contains("Последнюю тему удалить нельзя.", window.Dialogs.Last());
