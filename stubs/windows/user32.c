@@ -31,6 +31,31 @@ static unsigned hotkey_modifiers, hotkey_vk;
 static int hotkey_registered;
 static int icons_hidden;
 
+/* the desktop keeps what an earlier run of a program set */
+static void read_state(void)
+{
+    static int done;
+    const char *dir = getenv("WINSTUB_STATE");
+    char path[4096], line[4200];
+    FILE *f;
+
+    if (done || !dir)
+        return;
+    done = 1;
+    snprintf(path, sizeof path, "%s/desktop.state", dir);
+    f = fopen(path, "r");
+    if (!f)
+        return;
+    while (fgets(line, sizeof line, f)) {
+        line[strcspn(line, "\n")] = 0;
+        if (strncmp(line, "wallpaper=", 10) == 0)
+            snprintf(wallpaper, sizeof wallpaper, "%s", line + 10);
+        else if (strcmp(line, "desktop_icons=hidden") == 0)
+            icons_hidden = 1;
+    }
+    fclose(f);
+}
+
 static void write_state(void)
 {
     const char *dir = getenv("WINSTUB_STATE");
@@ -39,6 +64,7 @@ static void write_state(void)
 
     if (!dir)
         return;
+    read_state();
     snprintf(path, sizeof path, "%s/desktop.state", dir);
     snprintf(tmp, sizeof tmp, "%s.%d", path, (int)getpid());
     f = fopen(tmp, "w");
@@ -84,7 +110,10 @@ intptr_t FindWindowEx(intptr_t parent, int child_after, const char *class_name, 
 /* returns whether the window was visible before */
 int ShowWindow(intptr_t hwnd, int cmd)
 {
-    int was_visible = !icons_hidden;
+    int was_visible;
+
+    read_state();
+    was_visible = !icons_hidden;
 
     if (hwnd == HWND_FOLDERVIEW) {
         icons_hidden = (cmd == 0);
