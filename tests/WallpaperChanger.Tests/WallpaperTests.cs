@@ -201,6 +201,32 @@ namespace WallpaperChanger.Tests
         }
     }
 
+    public class StaleListTests
+    {
+        [Fact]
+        public void NextAsksToUpdateTheThemeWhenItsFilesAreGone()
+        {
+            MainWindow.Run(() =>
+            {
+                string folder = Desktop.ImageFolder("stale", new Size(8, 8), Color.Red, Color.Green);
+                using (MainWindow window = new MainWindow())
+                {
+                    window.DropOnList(folder);
+                    window.Click("buttonNext");
+                    File.Delete(Path.Combine(folder, "image0.png"));
+                    File.Delete(Path.Combine(folder, "image1.png"));
+
+                    window.Answer = dialog => DialogResult.Yes;
+                    window.Click("buttonNext");
+                    Assert.Contains("Some wallpapers of the theme \"Theme1\" no longer exist. Update the theme now?", window.Dialogs.Single());
+                    Assert.Empty(window.CurrentTheme.Wallpapers);
+                    Assert.False(window.CurrentTheme.NeedUpdate);
+                    Assert.Contains("Total wallpapers: 0", window.Get<ToolStripStatusLabel>("statusLabel1").Text);
+                }
+            });
+        }
+    }
+
     internal static class NativeMethodsValues
     {
         public const int WM_HOTKEY = 0x0312;
