@@ -248,4 +248,14 @@ namespace WallpaperChanger.Tests
                 return new Bitmap(stream);
         }
     }
+
+    /// <summary>
+    /// The Windows values the tests send or expect (as in NativeMethods).
+    /// </summary>
+    internal static class NativeMethodsValues
+    {
+        public const uint MOD_SHIFT = 4;
+        public const int WM_HOTKEY = 0x0312;
+        public const int WM_ENDSESSION = 0x0016;
+    }
 }

@@ -42,14 +42,12 @@ namespace WallpaperChanger.Tests
                     Assert.Equal(7, window.Get<NumericUpDown>("numericUpDownIdleSeconds").Value);
                     Assert.Equal(UpdateIntervalMode.Month, window.Settings.Fields.UpdateInterval);
                     Assert.Equal(2, window.Get<ComboBox>("comboBoxUpdateInterval").SelectedIndex);
-                    Assert.Equal(NativeMethods_MOD_SHIFT, window.Settings.Fields.HotKeyModifier);
+                    Assert.Equal(NativeMethodsValues.MOD_SHIFT, window.Settings.Fields.HotKeyModifier);
                     Assert.Equal(2, window.Get<ComboBox>("comboBoxControlHotKey").SelectedIndex);
                     Assert.Equal(5, window.Get<ComboBox>("comboBoxHotKey").SelectedIndex);
                 }
             });
         }
-
-        private const uint NativeMethods_MOD_SHIFT = 4;
 
         [Fact]
         public void HotkeyRegistersTheChosenModifierAndLetter()

@@ -226,10 +226,4 @@ namespace WallpaperChanger.Tests
             });
         }
     }
-
-    internal static class NativeMethodsValues
-    {
-        public const int WM_HOTKEY = 0x0312;
-        public const int WM_ENDSESSION = 0x0016;
-    }
 }
