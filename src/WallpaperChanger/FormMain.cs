@@ -48,9 +48,9 @@ namespace WallpaperChanger
 
         public FormMain(bool winStart)
         {
-            if (winStart) HideToTray();
-
             InitializeComponent();
+
+            if (winStart) HideToTray();
 
             listViewLocations.SmallImageList = _locationImages;
 

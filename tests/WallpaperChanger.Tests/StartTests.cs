@@ -1,3 +1,4 @@
+using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
@@ -35,11 +36,19 @@ namespace WallpaperChanger.Tests
         {
             MainWindow.Run(() =>
             {
+                Size designed;
+                using (MainWindow window = new MainWindow())
+                    designed = window.Form.Size;
+
                 using (MainWindow window = new MainWindow(true))
                 {
                     Assert.False(window.Form.Visible);
                     Assert.False(window.Form.ShowInTaskbar);
                     Assert.True(window.Get<NotifyIcon>("notifyIcon").Visible);
+
+                    window.Click("cmTray_Settings");
+                    Assert.True(window.Form.Visible);
+                    Assert.Equal(designed, window.Form.Size);
                 }
             });
         }
