@@ -839,7 +839,7 @@ namespace WallpaperChanger
             this.numDays.Location = new System.Drawing.Point(10, 55);
             this.numDays.Margin = new System.Windows.Forms.Padding(2);
             this.numDays.Maximum = new decimal(new int[] {
-            248,
+            23,
             0,
             0,
             0});

@@ -119,6 +119,13 @@ namespace WallpaperChanger.Tests
                     window.Click("cmTray_ActiveChanging");
                     Assert.False(window.Get<Timer>("timerWallChange").Enabled);
                     Assert.False(window.Settings.Fields.IsChangingActive);
+
+                    // the largest interval the boxes allow still fits a timer's interval
+                    foreach (string name in new[] { "numDays", "numHours", "numMinutes", "numSeconds" })
+                        window.Get<NumericUpDown>(name).Value = window.Get<NumericUpDown>(name).Maximum;
+                    window.Click("buttonStart");
+                    Assert.Equal(2077199000, window.Get<Timer>("timerWallChange").Interval);
+                    Assert.Equal(2077199000, window.CurrentTheme.Interval);
                 }
             });
         }
