@@ -421,6 +421,8 @@ namespace WallpaperChanger
 
             WriteSettingToXml();
             WriteThemesToXml();
+
+            notifyIcon.Dispose();   // takes the icon out of the tray now; Mono leaves it out of components
         }
         
         private void WriteThemesToXml()

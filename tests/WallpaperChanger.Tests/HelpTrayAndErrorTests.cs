@@ -189,9 +189,12 @@ namespace WallpaperChanger.Tests
                     Assert.True(window.Form.Visible);
                     Assert.Equal(FormWindowState.Normal, window.Form.WindowState);
 
+                    bool iconRemoved = false;
+                    window.Get<NotifyIcon>("notifyIcon").Disposed += (sender, e) => iconRemoved = true;
                     File.Delete(Path.Combine(MainWindow.ProgramFolder, "Themes.xml"));
                     window.Click("cmTray_Exit");
                     Assert.True(window.Form.IsDisposed);
+                    Assert.True(iconRemoved);
                     Assert.True(File.Exists(Path.Combine(MainWindow.ProgramFolder, "Themes.xml")));
                 }
             });
