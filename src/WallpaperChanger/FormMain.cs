@@ -39,6 +39,9 @@ namespace WallpaperChanger
 
         private bool _isTrackingChangedGUI = true;
 
+        // the small wallpapers skipped in a row by ChangeNextWallpaper / ChangePreviousWallpaper
+        private HashSet<string> _skippedSmallWalls = new HashSet<string>();
+
         // the MOD_ values of the items of comboBoxControlHotKey
         private static readonly uint[] _hotKeyModifiers = { NativeMethods.MOD_ALT, NativeMethods.MOD_CONTROL, NativeMethods.MOD_SHIFT, NativeMethods.MOD_WIN };
 
@@ -825,7 +828,14 @@ namespace WallpaperChanger
                                 }
                                 else
                                 {
-                                    ChangeNextWallpaper();
+                                    // skip it, until every wallpaper of the theme has been found small
+                                    image.Dispose();
+                                    _skippedSmallWalls.Add(strPath);
+                                    if (_skippedSmallWalls.Count < _themes[indexCurTheme].Wallpapers.Count(File.Exists))
+                                        ChangeNextWallpaper();
+                                    else
+                                        ShowBalloonTip(LanguageManager.GetString("Ball_NoNextWall"));
+                                    _skippedSmallWalls.Clear();
                                 }
                             }
                             else
@@ -888,7 +898,14 @@ namespace WallpaperChanger
                                 }
                                 else
                                 {
-                                    ChangePreviousWallpaper();
+                                    // skip it, until every wallpaper of the theme has been found small
+                                    image.Dispose();
+                                    _skippedSmallWalls.Add(strPath);
+                                    if (_skippedSmallWalls.Count < _themes[indexCurTheme].Wallpapers.Count(File.Exists))
+                                        ChangePreviousWallpaper();
+                                    else
+                                        ShowBalloonTip(LanguageManager.GetString("Ball_NoPrevWall"));
+                                    _skippedSmallWalls.Clear();
                                 }
                             }
                             else

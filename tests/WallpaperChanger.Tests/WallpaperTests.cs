@@ -174,6 +174,12 @@ namespace WallpaperChanger.Tests
                     window.Click("buttonNext");
                     window.Click("buttonNext");
                     Assert.Equal(1, window.CurrentTheme.CurrentNonZero());
+
+                    // every one small: Next and Previous stop after one round
+                    Desktop.Image(Path.Combine(folder, "image0.png"), new Size(20, 20), Color.Blue);
+                    window.Click("buttonNext");
+                    window.Click("buttonPrevious");
+                    Assert.Equal(1, window.CurrentTheme.CurrentNonZero());
                 }
             });
         }
