@@ -29,7 +29,7 @@ namespace WallpaperChanger
         internal const int SW_HIDE = 0;
         internal const int SW_SHOW = 5;
 
-        [DllImportAttribute("user32.dll", EntryPoint = "SystemParametersInfo", CharSet = CharSet.Auto)]
+        [DllImportAttribute("user32.dll", EntryPoint = "SystemParametersInfo", CharSet = CharSet.Auto, SetLastError = true)]
         internal static extern int SystemParametersInfo(
             int uAction, int uParam, string lpvParam, int fuWinIni);
 
@@ -66,7 +66,7 @@ namespace WallpaperChanger
         public static string GetLastErrorText()
         {
             System.Text.StringBuilder strBuffer = new StringBuilder(2000);
-            int messageID = GetLastError();
+            int messageID = Marshal.GetLastWin32Error();    // kept by the runtime from the last call with SetLastError
 
             if (messageID != 0)
             {

@@ -40,7 +40,7 @@ namespace WallpaperChanger
             _screenRect = Screen.PrimaryScreen.Bounds;
         }
 
-        public void RenderWallpaper(string strSourcePath, string strTargetPath,
+        public bool RenderWallpaper(string strSourcePath, string strTargetPath,
             WallpaperStyle wallstyle, BackgroundType backgroundType,
             System.Drawing.Color colorBackground, System.Drawing.Color colorGradient,
             LinearGradientMode linearGradientMode, RotateFlipType rotateType)
@@ -133,11 +133,12 @@ namespace WallpaperChanger
                         }
                     }
                 }
+                return true;
             }
             catch (OutOfMemoryException exc)
             {
                 MessageBox.Show(exc.Message + System.Environment.NewLine + strSourcePath, "RenderWallpaper");
-                return;
+                return false;
             }
         }
 
@@ -441,7 +442,7 @@ namespace WallpaperChanger
                 }
             }
 
-            int nPercentage = freqColor.Count * _percColor / 100;
+            int nPercentage = (bit.Height * 2 + bit.Width * 2) * _percColor / 100;
             if (freqCnt > nPercentage)
                 return bestCandidate;
             else
@@ -526,7 +527,7 @@ namespace WallpaperChanger
                 }
             }
 
-            int nPercentage = freqColor.Count * _percColor / 100;
+            int nPercentage = bit.Height * _percColor / 100;
             if (freqCnt > nPercentage)
                 return bestCandidate;
             else
@@ -569,7 +570,7 @@ namespace WallpaperChanger
                 }
             }
 
-            int nPercentage = freqColor.Count * _percColor / 100;
+            int nPercentage = bit.Height * _percColor / 100;
             if (freqCnt > nPercentage)
                 return bestCandidate;
             else
@@ -612,7 +613,7 @@ namespace WallpaperChanger
                 }
             }
 
-            int nPercentage = freqColor.Count * _percColor / 100;
+            int nPercentage = bit.Width * _percColor / 100;
             if (freqCnt > nPercentage)
                 return bestCandidate;
             else
@@ -655,7 +656,7 @@ namespace WallpaperChanger
                 }
             }
 
-            int nPercentage = freqColor.Count * _percColor / 100;
+            int nPercentage = bit.Width * _percColor / 100;
             if (freqCnt > nPercentage)
                 return bestCandidate;
             else

@@ -57,7 +57,7 @@ namespace WallpaperChanger
 
             listViewLocations.SmallImageList = _locationImages;
 
-            if (Environment.OSVersion.Version.Major == 6)
+            if (Environment.OSVersion.Version.Major >= 6)
             {
                 _isAtLeastWindowsVista = true;
             }
@@ -863,8 +863,8 @@ namespace WallpaperChanger
                                                     LanguageManager.GetString("MBox_Update"), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                     {
                         UpdateTheme(indexCurTheme);
-                        _themes[indexCurTheme].NeedUpdate = false;
                     }
+                    _themes[indexCurTheme].NeedUpdate = false;    // answered: SetIconText does not ask again
                     if (isActive)
                         EnableChanging();
                 }
@@ -1030,10 +1030,11 @@ namespace WallpaperChanger
             // Check extensions and set wallpaper
             //=============================================================================
             string ext = Path.GetExtension(strPath.ToLower());
+            int nResult;
             if (noResizeExt.Contains(ext))
             {
                 //bmp jpg jpeg
-                int nResult = NativeMethods.SystemParametersInfo(NativeMethods.SPI_SETDESKWALLPAPER, 0, strPath, 0x01);
+                nResult = NativeMethods.SystemParametersInfo(NativeMethods.SPI_SETDESKWALLPAPER, 0, strPath, 0x01);
                 if (nResult == 0)
                 {
                     new CrashReport("Failed to set wallpaper " + strPath + "." + Environment.NewLine + NativeMethods.GetLastErrorText(), _settings).ShowDialog();
@@ -1043,8 +1044,8 @@ namespace WallpaperChanger
             {
                 //another format
                 string wallpaperPath = Path.Combine(Application.StartupPath, "Wallpaper.bmp");
-                CreateBmpWallpaper(strPath, wallpaperPath);
-                int nResult = NativeMethods.SystemParametersInfo(NativeMethods.SPI_SETDESKWALLPAPER, 0, wallpaperPath, 0x01);
+                if (!CreateBmpWallpaper(strPath, wallpaperPath)) return false;
+                nResult = NativeMethods.SystemParametersInfo(NativeMethods.SPI_SETDESKWALLPAPER, 0, wallpaperPath, 0x01);
                 if (nResult == 0)
                 {
                     new CrashReport("Failed to set wallpaper " + wallpaperPath + "." + Environment.NewLine + NativeMethods.GetLastErrorText(), _settings).ShowDialog();
@@ -1053,7 +1054,7 @@ namespace WallpaperChanger
 
             RefreshStatus(indexCurrentTheme);
 
-            return true;
+            return nResult != 0;
         }
 
         /// <summary>
@@ -1101,27 +1102,29 @@ namespace WallpaperChanger
             //=============================================================================
             string wallpaperPath = Path.Combine(Application.StartupPath, "Wallpaper.bmp");
             FileInfo finfo = new FileInfo(strPath);
+            int nResult;
 
-            // convert non .bmp formats to .bmp
-            if (finfo.Extension != ".bmp")
+            // convert non .bmp formats to .bmp; a mirrored .bmp is rendered too
+            if (finfo.Extension != ".bmp" || rotateType != RotateFlipType.RotateNoneFlipNone)
             {
                 if (wallpaperStyle == WallpaperStyle.Tiled)
                 {
-                    CreateBmpWallpaper(strPath, wallpaperPath);
+                    if (!CreateBmpWallpaper(strPath, wallpaperPath)) return false;
                 }
                 else
                 {
                     WallpaperRenderer renderer = new WallpaperRenderer();
                     renderer.WorkRect = Screen.GetWorkingArea(this);
                     renderer.IsResizeTaskbar = _themes[indexCurrentTheme].IsResizeTaskbar;
-                    renderer.RenderWallpaper(strPath, wallpaperPath,
+                    if (!renderer.RenderWallpaper(strPath, wallpaperPath,
                                             wallpaperStyle, _themes[indexCurrentTheme].BackgroundType,
                                              _themes[indexCurrentTheme].ColorBackground.ToColor(),
                                              _themes[indexCurrentTheme].ColorGradient.ToColor(),
-                                             _themes[indexCurrentTheme].LinearGradientMode, rotateType);
+                                             _themes[indexCurrentTheme].LinearGradientMode, rotateType))
+                        return false;
                 }
 
-                int nResult = NativeMethods.SystemParametersInfo(NativeMethods.SPI_SETDESKWALLPAPER, 0, wallpaperPath, 0x01);
+                nResult = NativeMethods.SystemParametersInfo(NativeMethods.SPI_SETDESKWALLPAPER, 0, wallpaperPath, 0x01);
                 if (nResult == 0)
                 {
                     new CrashReport("Failed to set wallpaper " + wallpaperPath + "." + Environment.NewLine + NativeMethods.GetLastErrorText(), _settings).ShowDialog();
@@ -1129,7 +1132,7 @@ namespace WallpaperChanger
             }
             else
             {
-                int nResult = NativeMethods.SystemParametersInfo(NativeMethods.SPI_SETDESKWALLPAPER, 0, strPath, 0x01);
+                nResult = NativeMethods.SystemParametersInfo(NativeMethods.SPI_SETDESKWALLPAPER, 0, strPath, 0x01);
                 if (nResult == 0)
                 {
                     new CrashReport("Failed to set wallpaper " + strPath + "." + Environment.NewLine + NativeMethods.GetLastErrorText(), _settings).ShowDialog();
@@ -1138,26 +1141,28 @@ namespace WallpaperChanger
 
             RefreshStatus(indexCurrentTheme);
 
-            return true;
+            return nResult != 0;
         }
 
         /// <summary>
         /// Converts the specified input image to a bitmap and saves it at the specified wallpaper path.
         /// </summary>
-        private void CreateBmpWallpaper(string strPath, string strWallpaperPath)
+        private bool CreateBmpWallpaper(string strPath, string strWallpaperPath)
         {
             try
             {
                 // create a bitmap image from the file supplied
-                System.Drawing.Image image = System.Drawing.Image.FromFile(strPath);
-
-                // save it as a .bmp
-                image.Save(strWallpaperPath, ImageFormat.Bmp);
-                image.Dispose();
+                using (System.Drawing.Image image = System.Drawing.Image.FromFile(strPath))
+                {
+                    // save it as a .bmp
+                    image.Save(strWallpaperPath, ImageFormat.Bmp);
+                }
+                return true;
             }
             catch (OutOfMemoryException ex)
             {
                 MessageBox.Show(ex.Message + Environment.NewLine + strPath, "CreateBmpWallpaper");
+                return false;
             }
         }
 
@@ -1174,7 +1179,7 @@ namespace WallpaperChanger
                 if (comboBoxTheme.SelectedIndex != -1)
                 {
                     OpenFileDialog dialog = new OpenFileDialog();
-                    dialog.Filter = "All supported image formats|*.jpg;*.bmp;*.gif;*.png;*.jpeg;*.wmf;*.emf;*.tiff;*.tif|JPG files (*.jpg)|*.jpg;*.jpeg|Windows Bitmap (*.bmp)|*.bmp|Compuserve GIF (*.gif)|*.gif|Portable Network Graphics (*.png)|*.png|Enhanced Metafile Format (*.emf)|*.emf|Windows Metafile Format (*.wmf)|*.wmf|Tag Image File Format (*.tif, *.tiff)|(*.tif; *.tiff)";
+                    dialog.Filter = "All supported image formats|*.jpg;*.bmp;*.gif;*.png;*.jpeg;*.wmf;*.emf;*.tiff;*.tif|JPG files (*.jpg)|*.jpg;*.jpeg|Windows Bitmap (*.bmp)|*.bmp|Compuserve GIF (*.gif)|*.gif|Portable Network Graphics (*.png)|*.png|Enhanced Metafile Format (*.emf)|*.emf|Windows Metafile Format (*.wmf)|*.wmf|Tag Image File Format (*.tif, *.tiff)|*.tif;*.tiff";
                     dialog.Multiselect = true;
 
                     if (dialog.ShowDialog() == DialogResult.OK)
@@ -1944,7 +1949,7 @@ namespace WallpaperChanger
                 ShowInTaskbar = false;
 
                 // need to register for the hotkeys again
-                RegisterHotKey(false);
+                if (_settings.Fields.EnableHotkeys) RegisterHotKey(false);
             }
 
             Hide();
@@ -1963,7 +1968,7 @@ namespace WallpaperChanger
                 ShowInTaskbar = true;
 
                 // need to register for the hotkeys again
-                RegisterHotKey(false);
+                if (_settings.Fields.EnableHotkeys) RegisterHotKey(false);
             }
 
             NativeMethods.BringWindowToTop(this.Handle);

@@ -5,6 +5,7 @@
  * $WINSTUB_STATE/desktop.state (wallpaper path, hotkey, desktop icons shown or hidden),
  * one "key=value" a line, for a person or a test to read. Built by run.sh.
  */
+#include <errno.h>
 #include <stdint.h>
 #include <stdio.h>
 #include <stdlib.h>
@@ -25,7 +26,9 @@
 #define HWND_DEFVIEW ((intptr_t)0x10020)
 #define HWND_FOLDERVIEW ((intptr_t)0x10030)
 
+/* Windows' last error; Mono on Linux keeps errno as it (Marshal.GetLastWin32Error) */
 static int last_error;
+#define SET_LAST_ERROR(e) (errno = last_error = (e))
 static char wallpaper[4096];
 static unsigned hotkey_modifiers, hotkey_vk;
 static int hotkey_registered;
@@ -82,11 +85,11 @@ int SystemParametersInfo(int action, int param, const char *value, int winini)
 {
     (void)param; (void)winini;
     if (action != SPI_SETDESKWALLPAPER || !value) {
-        last_error = ERROR_INVALID_PARAMETER;
+        SET_LAST_ERROR(ERROR_INVALID_PARAMETER);
         return 0;
     }
     if (access(value, R_OK) != 0) {
-        last_error = ERROR_FILE_NOT_FOUND;
+        SET_LAST_ERROR(ERROR_FILE_NOT_FOUND);
         return 0;
     }
     snprintf(wallpaper, sizeof wallpaper, "%s", value);
@@ -103,7 +106,7 @@ intptr_t FindWindowEx(intptr_t parent, int child_after, const char *class_name, 
         return HWND_DEFVIEW;
     if (class_name && parent == HWND_DEFVIEW && strcasecmp(class_name, "SysListView32") == 0)
         return HWND_FOLDERVIEW;
-    last_error = ERROR_FILE_NOT_FOUND;
+    SET_LAST_ERROR(ERROR_FILE_NOT_FOUND);
     return 0;
 }
 
@@ -126,7 +129,7 @@ int RegisterHotKey(intptr_t hwnd, int id, unsigned modifiers, unsigned vk)
 {
     (void)hwnd; (void)id;
     if ((modifiers & ~0x400Fu) != 0 || vk == 0 || vk > 0xFE) {
-        last_error = ERROR_INVALID_PARAMETER;
+        SET_LAST_ERROR(ERROR_INVALID_PARAMETER);
         return 0;
     }
     hotkey_modifiers = modifiers;
