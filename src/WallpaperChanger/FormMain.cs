@@ -107,7 +107,7 @@ namespace WallpaperChanger
             {
                 TimeSpan lastUpdateCheck = DateTime.Now - _settings.Fields.LastUpdateCheck;
 
-                if (((int)_settings.Fields.UpdateInterval == 0 && lastUpdateCheck.Days >= 1)
+                if ((_settings.Fields.UpdateInterval == UpdateIntervalMode.Day && lastUpdateCheck.Days >= 1)
                     || (_settings.Fields.UpdateInterval == UpdateIntervalMode.Week && lastUpdateCheck.Days > 7)
                     || (_settings.Fields.UpdateInterval == UpdateIntervalMode.Month && lastUpdateCheck.Days > 30))
                 {
@@ -149,7 +149,7 @@ namespace WallpaperChanger
         /// </summary>
         private void RegisterHotKey(bool showMessage)
         {
-            if (!NativeMethods.RegisterHotKey(this.Handle, 100, _settings.Fields.HotKeyModifier, ((uint)_settings.Fields.HotKey) + 64))
+            if (!NativeMethods.RegisterHotKey(this.Handle, 100, _settings.Fields.HotKeyModifier, _settings.Fields.HotKey + 64))
             {
                 string hotKey = string.Empty;
 
@@ -171,7 +171,7 @@ namespace WallpaperChanger
                     default:
                         break;
                 }
-                hotKey += (char)((uint)_settings.Fields.HotKey + 64);
+                hotKey += (char)(_settings.Fields.HotKey + 64);
 
                 MessageBox.Show(string.Format(LanguageManager.GetString("MBox_UnableRegisterHotKey"), hotKey), Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
@@ -197,7 +197,7 @@ namespace WallpaperChanger
                     default:
                         break;
                 }
-                hotKey += (char)((uint)_settings.Fields.HotKey + 64);
+                hotKey += (char)(_settings.Fields.HotKey + 64);
                 MessageBox.Show(string.Format(LanguageManager.GetString("MBox_SuccesRegisterHotKey"), hotKey), Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
         }
@@ -1034,7 +1034,7 @@ namespace WallpaperChanger
             if (noResizeExt.Contains(ext))
             {
                 //bmp jpg jpeg
-                nResult = NativeMethods.SystemParametersInfo(NativeMethods.SPI_SETDESKWALLPAPER, 0, strPath, 0x01);
+                nResult = NativeMethods.SystemParametersInfo(NativeMethods.SPI_SETDESKWALLPAPER, 0, strPath, NativeMethods.SPIF_UPDATEINIFILE);
                 if (nResult == 0)
                 {
                     new CrashReport("Failed to set wallpaper " + strPath + "." + Environment.NewLine + NativeMethods.GetLastErrorText(), _settings).ShowDialog();
@@ -1045,7 +1045,7 @@ namespace WallpaperChanger
                 //another format
                 string wallpaperPath = Path.Combine(Application.StartupPath, "Wallpaper.bmp");
                 if (!CreateBmpWallpaper(strPath, wallpaperPath)) return false;
-                nResult = NativeMethods.SystemParametersInfo(NativeMethods.SPI_SETDESKWALLPAPER, 0, wallpaperPath, 0x01);
+                nResult = NativeMethods.SystemParametersInfo(NativeMethods.SPI_SETDESKWALLPAPER, 0, wallpaperPath, NativeMethods.SPIF_UPDATEINIFILE);
                 if (nResult == 0)
                 {
                     new CrashReport("Failed to set wallpaper " + wallpaperPath + "." + Environment.NewLine + NativeMethods.GetLastErrorText(), _settings).ShowDialog();
@@ -1124,7 +1124,7 @@ namespace WallpaperChanger
                         return false;
                 }
 
-                nResult = NativeMethods.SystemParametersInfo(NativeMethods.SPI_SETDESKWALLPAPER, 0, wallpaperPath, 0x01);
+                nResult = NativeMethods.SystemParametersInfo(NativeMethods.SPI_SETDESKWALLPAPER, 0, wallpaperPath, NativeMethods.SPIF_UPDATEINIFILE);
                 if (nResult == 0)
                 {
                     new CrashReport("Failed to set wallpaper " + wallpaperPath + "." + Environment.NewLine + NativeMethods.GetLastErrorText(), _settings).ShowDialog();
@@ -1132,7 +1132,7 @@ namespace WallpaperChanger
             }
             else
             {
-                nResult = NativeMethods.SystemParametersInfo(NativeMethods.SPI_SETDESKWALLPAPER, 0, strPath, 0x01);
+                nResult = NativeMethods.SystemParametersInfo(NativeMethods.SPI_SETDESKWALLPAPER, 0, strPath, NativeMethods.SPIF_UPDATEINIFILE);
                 if (nResult == 0)
                 {
                     new CrashReport("Failed to set wallpaper " + strPath + "." + Environment.NewLine + NativeMethods.GetLastErrorText(), _settings).ShowDialog();
