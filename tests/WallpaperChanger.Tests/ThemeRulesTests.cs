@@ -8,7 +8,7 @@ using Xunit;
 namespace WallpaperChanger.Tests
 {
     /// <summary>
-    /// The rules under the jobs: the order of the wallpapers, the theme's list kept in step, saving and loading.
+    /// The rules under the theme menu and the wallpaper list: the order of the wallpapers, the theme's list kept in step, saving and loading.
     /// </summary>
     public class ThemeRulesTests
     {
