@@ -17,6 +17,8 @@
 #include <X11/extensions/scrnsaver.h>
 
 #define SPI_SETDESKWALLPAPER 0x0014
+
+/* Windows' last error is errno here: Mono on Linux reads it as Marshal.GetLastWin32Error */
 #define ERROR_FILE_NOT_FOUND 2
 #define ERROR_INVALID_PARAMETER 87
 #define ERROR_INVALID_WINDOW_HANDLE 1400
@@ -26,9 +28,6 @@
 #define HWND_DEFVIEW ((intptr_t)0x10020)
 #define HWND_FOLDERVIEW ((intptr_t)0x10030)
 
-/* Windows' last error; Mono on Linux keeps errno as it (Marshal.GetLastWin32Error) */
-static int last_error;
-#define SET_LAST_ERROR(e) (errno = last_error = (e))
 static char wallpaper[4096];
 static unsigned hotkey_modifiers, hotkey_vk;
 static int hotkey_registered;
@@ -85,11 +84,11 @@ int SystemParametersInfo(int action, int param, const char *value, int winini)
 {
     (void)param; (void)winini;
     if (action != SPI_SETDESKWALLPAPER || !value) {
-        SET_LAST_ERROR(ERROR_INVALID_PARAMETER);
+        errno = ERROR_INVALID_PARAMETER;
         return 0;
     }
     if (access(value, R_OK) != 0) {
-        SET_LAST_ERROR(ERROR_FILE_NOT_FOUND);
+        errno = ERROR_FILE_NOT_FOUND;
         return 0;
     }
     snprintf(wallpaper, sizeof wallpaper, "%s", value);
@@ -106,7 +105,7 @@ intptr_t FindWindowEx(intptr_t parent, int child_after, const char *class_name, 
         return HWND_DEFVIEW;
     if (class_name && parent == HWND_DEFVIEW && strcasecmp(class_name, "SysListView32") == 0)
         return HWND_FOLDERVIEW;
-    SET_LAST_ERROR(ERROR_FILE_NOT_FOUND);
+    errno = ERROR_FILE_NOT_FOUND;
     return 0;
 }
 
@@ -129,7 +128,7 @@ int RegisterHotKey(intptr_t hwnd, int id, unsigned modifiers, unsigned vk)
 {
     (void)hwnd; (void)id;
     if ((modifiers & ~0x400Fu) != 0 || vk == 0 || vk > 0xFE) {
-        SET_LAST_ERROR(ERROR_INVALID_PARAMETER);
+        errno = ERROR_INVALID_PARAMETER;
         return 0;
     }
     hotkey_modifiers = modifiers;
@@ -176,11 +175,6 @@ int GetLastInputInfo(LASTINPUTINFO *info)
     XFree(saver);
     XCloseDisplay(display);
     return ok;
-}
-
-int GetLastError(void)
-{
-    return last_error;
 }
 
 int FormatMessage(int flags, int source, int id, int language, char *buffer, int size, int args)
